@@ -205,7 +205,11 @@ namespace Plagerizer
 				}
 
 				if (od.IsPlagerize) {
-					PlagerizeFiles(od.SourceDir, od.AllowedTypes, od.DstDir, od.IsDeleteHTML, od.IsIgnoreHTML);
+					try {
+						PlagerizeFiles(od.SourceDir, od.AllowedTypes, od.DstDir, od.IsDeleteHTML, od.IsIgnoreHTML);
+					} catch (Exception ex) {
+						MessageBox.Show(ex.Message);
+					}
 				} else {
 					OpenFiles(od.SourceDir, od.AllowedTypes);
 				}
@@ -221,7 +225,11 @@ namespace Plagerizer
 
 			using (GenerateFamily gf = new GenerateFamily()) {
 				if (gf.ShowDialog(this) == DialogResult.OK) {
-					AddGenerations(parent, gf.Depth, gf.SiblingWidth);
+					try {
+						AddGenerations(parent, gf.Depth, gf.SiblingWidth);
+					} catch (Exception ex) {
+						MessageBox.Show(ex.Message);
+					}
 					parent.Expand();
 				}
 			}

@@ -58,9 +58,9 @@ namespace Plagerizer
 				}
 
 			} catch (Exception e) {
-				// Any exception, including one from the lookup, is returned as the output text
-				// rather than thrown.
-				return "An unknown error has occurred: " + e.Message;
+				// Any exception, including one from the lookup, is thrown on with this message, so
+				// that no caller takes the message for the output text.
+				throw new Exception("An unknown error has occurred: " + e.Message, e);
 			}			
 		}
 
@@ -131,7 +131,7 @@ namespace Plagerizer
 			//
 			if (!isCommon(match) && match.Length > 3) {
 				// The result is trimmed before the case rules, so index 0 is a real character. An
-				// empty result throws at mLookup[0], which Execute turns into the error text.
+				// empty result throws at mLookup[0], which Execute throws on as an error.
 				String mLookup = _ms.MyLookup(match).Trim();
 				
 				//

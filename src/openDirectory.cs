@@ -308,11 +308,12 @@ namespace Plagerizer
 			}
 
 			if (IsPlagerize) {
-				// Both paths are upper-cased and each is tested as a substring of the other. This
-				// also refuses equal paths and unrelated pairs like "C:\Docs" and "C:\Docs2",
-				// because the text of one appears inside the other.
-				if (SourceDir.ToUpper().IndexOf(DstDir.ToUpper()) >= 0 ||
-					DstDir.ToUpper().IndexOf(SourceDir.ToUpper()) >= 0) {
+				// Both paths are upper-cased and end in one separator, and each is tested as the
+				// start of the other. This also refuses equal paths, but not siblings like
+				// "C:\Docs" and "C:\Docs2".
+				string src = SourceDir.ToUpper().TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				string dst = DstDir.ToUpper().TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				if (src.StartsWith(dst) || dst.StartsWith(src)) {
 					MessageBox.Show("Destionation directory cannot be a subdirectory of the source");
 					return;
 				}
